@@ -224,6 +224,7 @@ namespace Mimerex.ActivationKey
                 case AssetLicense.MODULENUMBER: Module = new AssetLicense(); break;
                 case 165: Module = new SWLibLicense(); break;
                 case 1443: Module = new ServiceDeskLicense(); break;
+                case ServiceDeskCombinedLicense.MODULENUMBER: Module = new ServiceDeskCombinedLicense(); break;
                 case 2877: Module = new MonitoringLicense(); break;
                 case 2604: Module = new UsageMonitoringLicense(); break;
                 case 2290: Module = new SDFeedbackModule(); break;
