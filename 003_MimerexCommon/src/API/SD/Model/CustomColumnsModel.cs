@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace Mimerex.API.SD.Model
+{
+    public class CustomColumnsModel
+    {
+        public List<ColumnValue> ColumnValues { get; set; }
+        public string CustomTableName { get; set; }
+    }
+}
