@@ -199,7 +199,7 @@ where p.dPersonRemoved is null
                 {
                     int nodesCount = 0;
                     int licCount = 0;
-                    ActivationKey key = new ActivationKey();
+                    ActivationKey.ActivationKey key = new ActivationKey.ActivationKey();
                     key.LoadKey(cs.LegacyConnection, null);
 
                     AssetLicense asLic = (AssetLicense)key.GetModule(ModuleId.Asset);
@@ -242,7 +242,7 @@ where p.dPersonRemoved is null
                 int currentCount = 0;
                 int licCount = 0;
 
-                ActivationKey key = new ActivationKey();
+                ActivationKey.ActivationKey key = new ActivationKey.ActivationKey();
 
                 //load key from db
                 using (IConnectionScope cs = MimerexContext.GetConnectionScope())
@@ -255,7 +255,7 @@ where p.dPersonRemoved is null
                 // Only the users-type activation counts come from the Service Desk licence. Any
                 // other type falls back to the combined licence, and if that is absent the limit
                 // stays 0.
-                if (sdLic != null && (sdLic.GetActivationType() == ServiceDeskLicense.SDActivationTypes.HappyUsers || sdLic.GetActivationType() == ServiceDeskLicense.SDActivationTypes.Users))
+                if (sdLic != null && (sdLic.GetActivationType() == ServiceDeskLicense.SDActivationTypes.HELPDESK_USER || sdLic.GetActivationType() == ServiceDeskLicense.SDActivationTypes.SERVICEDESK_USER))
                 {
                     licCount = sdLic.GetObjectCount();
                 }
@@ -286,7 +286,7 @@ where p.dPersonRemoved is null
                 int currentCount = 0;
                 int licCount = 0;
 
-                ActivationKey key = new ActivationKey();
+                ActivationKey.ActivationKey key = new ActivationKey.ActivationKey();
 
                 //load key from db
                 using (IConnectionScope cs = MimerexContext.GetConnectionScope())
@@ -298,7 +298,7 @@ where p.dPersonRemoved is null
 
                 // Same rule as the users test but for solver activation types. The combined
                 // licence is read through GetUserCount here as well.
-                if (sdLic != null && (sdLic.GetActivationType() == ServiceDeskLicense.SDActivationTypes.HappySolvers || sdLic.GetActivationType() == ServiceDeskLicense.SDActivationTypes.Solvers))
+                if (sdLic != null && (sdLic.GetActivationType() == ServiceDeskLicense.SDActivationTypes.HELPDESK_SOLVER || sdLic.GetActivationType() == ServiceDeskLicense.SDActivationTypes.SERVICEDESK_SOLVER))
                 {
                     licCount = sdLic.GetObjectCount();
                 }
@@ -327,7 +327,7 @@ where p.dPersonRemoved is null
         {
             try
             {
-                ActivationKey key = new ActivationKey();
+                ActivationKey.ActivationKey key = new ActivationKey.ActivationKey();
 
                 //load key from db
                 using (IConnectionScope cs = MimerexContext.GetConnectionScope())

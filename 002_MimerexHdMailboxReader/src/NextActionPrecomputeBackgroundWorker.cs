@@ -4,6 +4,7 @@ using Mimerex.ActivationKey.Modules;
 using Mimerex.Context;
 using Mimerex.Context.DB;
 using Mimerex.Global;
+using Mimerex.Hd.HdGlobal;
 using System;
 using System.Collections;
 using System.ComponentModel;
@@ -29,7 +30,7 @@ namespace Mimerex.Hd.MailboxReader
 
         public NextActionPrecomputeBackgroundWorker()
         {
-
+            WorkerSupportsCancellation = true;
         }
 
         protected override void OnDoWork(DoWorkEventArgs e)
@@ -46,7 +47,7 @@ namespace Mimerex.Hd.MailboxReader
                     {
                         Db.CheckDbVersion(cs.LegacyConnection, null);
 
-                        ActivationKey key = new ActivationKey();
+                        ActivationKey.ActivationKey key = new ActivationKey.ActivationKey();
                         key.LoadKey(cs.LegacyConnection, null);
  
                         ServiceDeskLicense sdLic = (ServiceDeskLicense)key.GetModule(ModuleId.ServiceDesk);

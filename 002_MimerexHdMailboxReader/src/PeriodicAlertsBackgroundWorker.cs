@@ -13,6 +13,7 @@ using Mimerex.API.Common;
 using Mimerex.Context;
 using Mimerex.Context.DB;
 using Mimerex.Global;
+using Mimerex.Hd.HdGlobal;
 using Mimerex.Hd.MailboxReader.Utils;
 using Mimerex.Hd.MailboxReader.ServiceDeskWebService;
 using Mimerex.ActivationKey;
@@ -67,9 +68,9 @@ namespace Mimerex.Hd.MailboxReader
                             Db.CheckDbVersion(conn.LegacyConnection); // zkontroluju DB Version
                             var aKModul = new ActivationKey.ActivationKey();
                             aKModul.LoadKey(conn.LegacyConnection);
-                            var serviceDeskLicense = (ServiceDeskLicense)aKModul.GetModule((int)HelpDeskModules.ServiceDesk);
-                            var serviceDeskCombinedLicense = (ServiceDeskCombinedLicense)aKModul.GetModule((int)HelpDeskModules.ServiceDeskCombined);
-                            var assetLicense = (AssetLicense)aKModul.GetModule((int)HelpDeskModules.Asset);
+                            var serviceDeskLicense = (ServiceDeskLicense)aKModul.GetModule((int)ModuleId.ServiceDesk);
+                            var serviceDeskCombinedLicense = (ServiceDeskCombinedLicense)aKModul.GetModule((int)ModuleId.ServiceDeskCombined);
+                            var assetLicense = (AssetLicense)aKModul.GetModule((int)ModuleId.Asset);
 
                             // When alerts are managed only by the provider, nothing is sent here,
                             // whatever licence is present.

@@ -131,7 +131,12 @@ namespace Mimerex.Hd.MailboxReader
         /// </summary>
         public void Add(int index, RuleSection element)
         {
-            BaseAdd(index, element);
+            // Mono refuses an insert at index 0 (it takes it as above inherited elements), so an
+            // add at the end appends, as GetRules does for every rule.
+            if (index == Count)
+                BaseAdd(element);
+            else
+                BaseAdd(index, element);
         }
 
         public void Remove(string name)
