@@ -6,7 +6,7 @@ namespace Mimerex.Hd.MailboxReader.ServiceDeskWebService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.servicedesk.example/webservices")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.mimerex.com/webservices")]
     public class CreateTicketRequestBody : object {
         
         [System.Runtime.Serialization.DataMemberAttribute(Order=0)]
@@ -99,7 +99,7 @@ namespace Mimerex.Hd.MailboxReader.ServiceDeskWebService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.servicedesk.example/webservices")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.mimerex.com/webservices")]
     public class BeginUploadRequestBody : object {
         
         [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
@@ -120,7 +120,7 @@ namespace Mimerex.Hd.MailboxReader.ServiceDeskWebService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.servicedesk.example/webservices")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.mimerex.com/webservices")]
     public class UploadDataPartRequestBody : object {
         
         [System.Runtime.Serialization.DataMemberAttribute(Order=0)]
@@ -149,7 +149,7 @@ namespace Mimerex.Hd.MailboxReader.ServiceDeskWebService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.servicedesk.example/webservices")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.mimerex.com/webservices")]
     public class EndUploadRequestBody : object {
         
         [System.Runtime.Serialization.DataMemberAttribute(Order=0)]
@@ -178,7 +178,7 @@ namespace Mimerex.Hd.MailboxReader.ServiceDeskWebService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.servicedesk.example/webservices")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.mimerex.com/webservices")]
     public class CreateActRequestBody : object {
         
         [System.Runtime.Serialization.DataMemberAttribute(Order=0)]
@@ -251,7 +251,7 @@ namespace Mimerex.Hd.MailboxReader.ServiceDeskWebService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.servicedesk.example/webservices")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.mimerex.com/webservices")]
     public class GetPersonNameFromMailRequestBody : object {
         
         [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
