@@ -38,7 +38,7 @@ namespace Mimerex.Hd.MailboxReader.Utils
                 return null;
 
             Uri address = proxy.GetProxy(target);
-            return new Proxy(ProxyType.HttpConnect, address.Host, address.Port);
+            return new Proxy(address.Host, address.Port);
         }
     }
 }

@@ -31,21 +31,17 @@ namespace Rebex.Net
         Chunking = 2
     }
 
-    public enum ProxyType
-    {
-        HttpConnect
-    }
-
+    /// <summary>
+    /// An HTTP CONNECT proxy.
+    /// </summary>
     public class Proxy
     {
-        public Proxy(ProxyType type, string host, int port)
+        public Proxy(string host, int port)
         {
-            Type = type;
             Host = host;
             Port = port;
         }
 
-        public ProxyType Type { get; }
         public string Host { get; }
         public int Port { get; }
     }

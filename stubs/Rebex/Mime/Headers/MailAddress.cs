@@ -57,13 +57,10 @@ namespace Rebex.Mime.Headers
 
     public class MimeHeader
     {
-        public MimeHeader(string name, object value)
+        public MimeHeader(object value)
         {
-            Name = name;
             Value = value;
         }
-
-        public string Name { get; }
 
         public object Value { get; }
     }
@@ -77,7 +74,7 @@ namespace Rebex.Mime.Headers
             this.headers = headers;
         }
 
-        public MimeHeader[] GetAllHeaders(string name) => headers.Where(h => h.Field.Equals(name, System.StringComparison.OrdinalIgnoreCase)).Select(h => new MimeHeader(h.Field, h.Value)).ToArray();
+        public MimeHeader[] GetAllHeaders(string name) => headers.Where(h => h.Field.Equals(name, System.StringComparison.OrdinalIgnoreCase)).Select(h => new MimeHeader(h.Value)).ToArray();
 
         public void Remove(string name) => headers.RemoveAll(name);
     }
