@@ -232,7 +232,7 @@ namespace Mimerex.Hd.MailboxReader
 							}
 
 							// log emails that couldn't have been sent
-							if (!DateTime.Now.Day.Equals(LastUnsentEmailsLogEntry.Day))
+							if (!DateTime.Now.Date.Equals(LastUnsentEmailsLogEntry.Date))
 							{
 								using (
 									var com =
@@ -459,6 +459,16 @@ namespace Mimerex.Hd.MailboxReader
 			catch (Exception er)
 			{
 				AddLine(er, EventLogEntryType.Error);
+
+				// A failure outside the send (no mail body, a failed delete) is recorded too, or
+				// OnDoWork would pick the same row again at once.
+				using (var c = MimerexContext.GetConnectionScope())
+				using (var update = new SqlCommand("UPDATE MailMessage SET LastAttemptTime = GETUTCDATE(), SendAttempts=SendAttempts+1, LastErrorMsg = @error WHERE id = @id", c.LegacyConnection))
+				{
+					update.Parameters.AddWithValue("@id", MessageId);
+					update.Parameters.AddWithValue("@error", er.Message);
+					update.ExecuteNonQuery();
+				}
 			}
 		}
 	}
