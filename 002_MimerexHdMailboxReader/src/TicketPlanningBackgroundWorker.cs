@@ -281,7 +281,7 @@ left join vSlaAccess sla on sla.liSlaAccessPersonId = aux.UserId and sla.liSlaAc
                                 liHdTicketSlaId = (int)row["liHdTicketSlaId"];
                             }
                             var sHdTicket = row["sHdTicket"] == DBNull.Value ? "" : (string)row["sHdTicket"];
-                            var mHdTicketNotice = row["mHdTicketNotice"] == DBNull.Value ? "" : (string)row["mHdTicketNoticeHtml"];
+                            var mHdTicketNotice = row["mHdTicketNoticeHtml"] == DBNull.Value ? "" : (string)row["mHdTicketNoticeHtml"];
 
                             var hdTicket = new tHdTicket
                             {
@@ -445,6 +445,9 @@ left join vSlaAccess sla on sla.liSlaAccessPersonId = aux.UserId and sla.liSlaAc
                                 }
                                 else
                                 {
+                                    // Cleared so that the notification never names a solver who
+                                    // was not assigned.
+                                    solverId = 0;
                                     AddLine(string.Format(warningSolverHasNoRights, iHdTicketId), EventLogEntryType.Warning);
                                 }
                             }
@@ -499,11 +502,17 @@ left join vSlaAccess sla on sla.liSlaAccessPersonId = aux.UserId and sla.liSlaAc
                         {
                             AddLine(tpex.Message, tpex.Type);
                         }
+                        catch (Exception ex)
+                        {
+                            // Logged like a planning failure, so the tickets of the other rows are
+                            // still recorded below.
+                            AddLine("Ticket Planning error.", ex, EventLogEntryType.Error);
+                        }
                     }
                 }
 
                 // Runs after all rows. LastTicketCreationDate takes the overdue NextDate when it
-                // lies before the computed start of today, and today's date otherwise. This lets
+                // lies before the computed start of today, and that start otherwise. This lets
                 // the next planning step advance from the missed date, which drives the catch-up
                 // loop. TicketCreatedCount grows by one per ticket and is checked against
                 // EndAfter.
@@ -512,7 +521,7 @@ left join vSlaAccess sla on sla.liSlaAccessPersonId = aux.UserId and sla.liSlaAc
                     foreach (var item in created)
                     {
                         cmd.CommandText = @"update TicketTemplate set LastTicketId = @lastTicketId, 
-LastTicketCreationDate = (case when NextDate < DATEADD(hour, DATEDIFF(hour, GETUTCDATE(), GETDATE()), CONVERT(datetime, CONVERT(date, getdate()))) then NextDate else CONVERT(date, getdate()) end), 
+LastTicketCreationDate = (case when NextDate < DATEADD(hour, DATEDIFF(hour, GETDATE(), GETUTCDATE()), CONVERT(datetime, CONVERT(date, getdate()))) then NextDate else DATEADD(hour, DATEDIFF(hour, GETDATE(), GETUTCDATE()), CONVERT(datetime, CONVERT(date, getdate()))) end), 
 TicketCreatedCount = TicketCreatedCount + 1 where id = @id";
                         // The command is reused for each item, so its parameters must be cleared
                         // before they are added again.
