@@ -41,11 +41,11 @@ namespace Mimerex.Hd.MailboxReader
 
             do
             {
-                // Waits until the hour is 5 and no check has run yet on this day of the year.
-                // Because only DayOfYear is compared, a check made on the same day number a year
-                // earlier also blocks the run.
-                while (!CancellationPending && (DateTime.Now.Hour != 5 || _lastCheck.DayOfYear == DateTime.Now.DayOfYear))
+                // Waits until the hour is 5 and no check has run yet on this date.
+                while (!CancellationPending && (DateTime.Now.Hour != 5 || _lastCheck.Date == DateTime.Now.Date))
                     Thread.Sleep(1000);
+                if (CancellationPending)
+                    break;
 
                 try
                 {

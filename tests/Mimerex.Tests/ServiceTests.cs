@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using Mimerex.API.Common.Model.Database;
 using Mimerex.Hd.MailboxReader;
@@ -32,6 +33,20 @@ namespace Mimerex.Tests
             await Task.Run(() => service.Stop());
 
             Assert.All(workers, w => Assert.False(w.IsBusy));
+        }
+
+        [Fact]
+        public void SettingsCheckStopsWithoutCheckingWhileItWaits()
+        {
+            var lastCheck = DateTime.Now;
+            var worker = new CheckSettingsBackgroundWorker { _lastCheck = lastCheck };
+
+            worker.RunWorkerAsync();
+            worker.CancelAsync();
+            while (worker.IsBusy)
+                Thread.Sleep(100);
+
+            Assert.Equal(lastCheck, worker._lastCheck);
         }
 
         [Fact]
