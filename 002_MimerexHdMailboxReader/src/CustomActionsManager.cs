@@ -23,9 +23,12 @@ namespace Mimerex.Hd.MailboxReader
 
             //read it back to binary variable
             FileStream fs = File.Open(temp, FileMode.Open);
-            byte[] fileData = new byte[fs.Length + 1];
+            byte[] fileData = new byte[fs.Length];
             fs.Read(fileData, 0, fileData.Length);
             fs.Close();
+
+            //delete file
+            File.Delete(temp);
 
             int newId = default(int);
             // The command uses the scope's transaction, so the row commits or rolls back with it.
@@ -44,9 +47,6 @@ namespace Mimerex.Hd.MailboxReader
                     newId = (int)outputId.Value;
                 }
             }
-
-            //delete file
-            File.Delete(temp);
 
             return newId;
         }
