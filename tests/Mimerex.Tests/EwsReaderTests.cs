@@ -65,6 +65,20 @@ namespace Mimerex.Tests
 
             Assert.False(File.Exists(mail));
             Assert.True(File.Exists(Path.Combine(root, "removing", "desk@host", "Deleted Items", "no-sender.eml")));
+
+            // Moved, then removed from the folder it was moved to.
+            mail = Mail("both", "desk@host", "no-sender", null);
+            Directory.CreateDirectory(Path.Combine(root, "both", "desk@host", "Done"));
+            section = Section("both", "desk@host");
+            section.sHdSectionMessageFolder = "Done";
+            section.bHdSectionMessageRemove = true;
+            var worker = new MailboxReaderBackgroundWorker();
+
+            Read(section, worker);
+
+            Assert.Empty(worker.FailedMails);
+            Assert.False(File.Exists(Path.Combine(root, "both", "desk@host", "Done", "no-sender.eml")));
+            Assert.True(File.Exists(Path.Combine(root, "both", "desk@host", "Deleted Items", "no-sender.eml")));
         }
 
         [Fact]

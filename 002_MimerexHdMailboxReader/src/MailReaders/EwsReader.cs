@@ -192,7 +192,8 @@ namespace Mimerex.Hd.MailboxReader.MailReaders
 
             if (MoveToFolderInfo != null)
             {
-                MoveToFolder(MoveToFolderInfo.Id, messageId);
+                // A moved item has a new id, which the removal below needs.
+                messageId = MoveToFolder(MoveToFolderInfo.Id, messageId);
             }
 
             if (SectionInfo.bHdSectionMessageRemove)
@@ -219,9 +220,9 @@ namespace Mimerex.Hd.MailboxReader.MailReaders
             Client!.DeleteItem(id, EwsDeleteMode.MoveToDeletedItems);
         }
 
-        void MoveToFolder(EwsFolderId folderId, EwsItemId itemId)
+        EwsItemId MoveToFolder(EwsFolderId folderId, EwsItemId itemId)
         {
-            Client!.MoveItem(itemId, folderId);
+            return Client!.MoveItem(itemId, folderId);
         }
 
         void MarkAsRead(EwsItemId messageId)
@@ -403,7 +404,7 @@ namespace Mimerex.Hd.MailboxReader.MailReaders
 
         string? RefreshAccessToken(string? refreshToken)
         {
-            var client = new HttpClient();
+            using var client = new HttpClient();
             var formVariables = new Dictionary<string, string>();
             formVariables.Add("client_id", SectionInfo.EwsClientId!);
             formVariables.Add("scope", "https://outlook.office365.com/EWS.AccessAsUser.All offline_access");
@@ -413,7 +414,7 @@ namespace Mimerex.Hd.MailboxReader.MailReaders
 
             var uri = $"https://login.microsoftonline.com/{SectionInfo.EwsTenantId}/oauth2/v2.0/token";
 
-            var response = client.PostAsync(uri, new FormUrlEncodedContent(formVariables)).GetAwaiter().GetResult();
+            using var response = client.PostAsync(uri, new FormUrlEncodedContent(formVariables)).GetAwaiter().GetResult();
             var result = response.Content.ReadAsStringAsync().GetAwaiter().GetResult();
 
             if (!response.IsSuccessStatusCode)
