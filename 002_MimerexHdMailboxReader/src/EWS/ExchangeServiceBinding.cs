@@ -14,7 +14,7 @@ namespace Mimerex.Hd.MailboxReader.EWS {
                 // The field is read only this once. On each retry the loop reuses the value
                 // CompareExchange just returned, because that is already the latest value seen, so
                 // a second read is not needed.
-                GetInboxRulesCompletedEventHandler current = this.cn;
+                GetInboxRulesCompletedEventHandler current = this.getInboxRulesCompleted;
                 GetInboxRulesCompletedEventHandler previous;
                 do {
                     previous = current;
@@ -30,14 +30,14 @@ namespace Mimerex.Hd.MailboxReader.EWS {
                     // two threads add B and C at the same time. The first exchange stores [A,B].
                     // The second thread gets [A,B] back instead of [A], so it loops, combines
                     // again and stores [A,B,C]. Neither handler is lost.
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cn, combined, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getInboxRulesCompleted, combined, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
             // Removing follows the same snapshot-and-exchange loop as adding, so a subscribe and
             // an unsubscribe racing on this event cannot overwrite each other.
             remove {
-                GetInboxRulesCompletedEventHandler current = this.cn;
+                GetInboxRulesCompletedEventHandler current = this.getInboxRulesCompleted;
                 GetInboxRulesCompletedEventHandler previous;
                 do {
                     previous = current;
@@ -50,7 +50,7 @@ namespace Mimerex.Hd.MailboxReader.EWS {
                     // If another thread changed the field after the snapshot, this exchange writes
                     // nothing and returns the newer value. The loop then removes value from that
                     // newer list, so a handler added in between is kept.
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cn, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getInboxRulesCompleted, updated, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
@@ -62,24 +62,24 @@ namespace Mimerex.Hd.MailboxReader.EWS {
             // invoked in the order they were added, and adding the same handler twice makes it run
             // twice.
             add {
-                UpdateInboxRulesCompletedEventHandler current = this.co;
+                UpdateInboxRulesCompletedEventHandler current = this.updateInboxRulesCompleted;
                 UpdateInboxRulesCompletedEventHandler previous;
                 do {
                     previous = current;
                     UpdateInboxRulesCompletedEventHandler combined = ((UpdateInboxRulesCompletedEventHandler)(System.Delegate.Combine(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.co, combined, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.updateInboxRulesCompleted, combined, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
             // Each remove takes away one subscription, the last one added. A handler that was
             // never added is ignored without an error.
             remove {
-                UpdateInboxRulesCompletedEventHandler current = this.co;
+                UpdateInboxRulesCompletedEventHandler current = this.updateInboxRulesCompleted;
                 UpdateInboxRulesCompletedEventHandler previous;
                 do {
                     previous = current;
                     UpdateInboxRulesCompletedEventHandler updated = ((UpdateInboxRulesCompletedEventHandler)(System.Delegate.Remove(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.co, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.updateInboxRulesCompleted, updated, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
@@ -90,24 +90,24 @@ namespace Mimerex.Hd.MailboxReader.EWS {
             // Subscribing null leaves the stored delegate as it was, because Combine returns the
             // other operand when one side is null.
             add {
-                GetPasswordExpirationDateCompletedEventHandler current = this.cp;
+                GetPasswordExpirationDateCompletedEventHandler current = this.getPasswordExpirationDateCompleted;
                 GetPasswordExpirationDateCompletedEventHandler previous;
                 do {
                     previous = current;
                     GetPasswordExpirationDateCompletedEventHandler combined = ((GetPasswordExpirationDateCompletedEventHandler)(System.Delegate.Combine(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cp, combined, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getPasswordExpirationDateCompleted, combined, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
             // Once the last handler is removed the stored value becomes null, so any code that
             // raises this event has to allow for no subscribers.
             remove {
-                GetPasswordExpirationDateCompletedEventHandler current = this.cp;
+                GetPasswordExpirationDateCompletedEventHandler current = this.getPasswordExpirationDateCompleted;
                 GetPasswordExpirationDateCompletedEventHandler previous;
                 do {
                     previous = current;
                     GetPasswordExpirationDateCompletedEventHandler updated = ((GetPasswordExpirationDateCompletedEventHandler)(System.Delegate.Remove(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cp, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getPasswordExpirationDateCompleted, updated, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
@@ -119,12 +119,12 @@ namespace Mimerex.Hd.MailboxReader.EWS {
             // read and the exchange. Each event has its own field, so this loop never contends
             // with the accessors of other events.
             add {
-                GetSearchableMailboxesCompletedEventHandler current = this.cq;
+                GetSearchableMailboxesCompletedEventHandler current = this.getSearchableMailboxesCompleted;
                 GetSearchableMailboxesCompletedEventHandler previous;
                 do {
                     previous = current;
                     GetSearchableMailboxesCompletedEventHandler combined = ((GetSearchableMailboxesCompletedEventHandler)(System.Delegate.Combine(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cq, combined, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getSearchableMailboxesCompleted, combined, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
@@ -132,12 +132,12 @@ namespace Mimerex.Hd.MailboxReader.EWS {
             // wrapping the same method and target removes the earlier subscription, but a
             // different closure instance does not.
             remove {
-                GetSearchableMailboxesCompletedEventHandler current = this.cq;
+                GetSearchableMailboxesCompletedEventHandler current = this.getSearchableMailboxesCompleted;
                 GetSearchableMailboxesCompletedEventHandler previous;
                 do {
                     previous = current;
                     GetSearchableMailboxesCompletedEventHandler updated = ((GetSearchableMailboxesCompletedEventHandler)(System.Delegate.Remove(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cq, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getSearchableMailboxesCompleted, updated, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
@@ -148,24 +148,24 @@ namespace Mimerex.Hd.MailboxReader.EWS {
             // The loop exits only after the exchange has stored this loop's own combined delegate.
             // When the loop ends, this subscription is part of the stored list.
             add {
-                SearchMailboxesCompletedEventHandler current = this.cr;
+                SearchMailboxesCompletedEventHandler current = this.searchMailboxesCompleted;
                 SearchMailboxesCompletedEventHandler previous;
                 do {
                     previous = current;
                     SearchMailboxesCompletedEventHandler combined = ((SearchMailboxesCompletedEventHandler)(System.Delegate.Combine(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cr, combined, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.searchMailboxesCompleted, combined, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
             // Unsubscribing while a raise is in progress does not stop that raise. It already
             // holds the old immutable list and still calls the removed handler that time.
             remove {
-                SearchMailboxesCompletedEventHandler current = this.cr;
+                SearchMailboxesCompletedEventHandler current = this.searchMailboxesCompleted;
                 SearchMailboxesCompletedEventHandler previous;
                 do {
                     previous = current;
                     SearchMailboxesCompletedEventHandler updated = ((SearchMailboxesCompletedEventHandler)(System.Delegate.Remove(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cr, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.searchMailboxesCompleted, updated, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
@@ -176,12 +176,12 @@ namespace Mimerex.Hd.MailboxReader.EWS {
             // Same pattern as above. Combine with a multicast value appends all of its handlers,
             // in their order, after the existing ones.
             add {
-                GetDiscoverySearchConfigurationCompletedEventHandler current = this.cs;
+                GetDiscoverySearchConfigurationCompletedEventHandler current = this.getDiscoverySearchConfigurationCompleted;
                 GetDiscoverySearchConfigurationCompletedEventHandler previous;
                 do {
                     previous = current;
                     GetDiscoverySearchConfigurationCompletedEventHandler combined = ((GetDiscoverySearchConfigurationCompletedEventHandler)(System.Delegate.Combine(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cs, combined, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getDiscoverySearchConfigurationCompleted, combined, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
@@ -189,12 +189,12 @@ namespace Mimerex.Hd.MailboxReader.EWS {
             // that exact sequence appears next to each other in the stored list. Otherwise nothing
             // is removed.
             remove {
-                GetDiscoverySearchConfigurationCompletedEventHandler current = this.cs;
+                GetDiscoverySearchConfigurationCompletedEventHandler current = this.getDiscoverySearchConfigurationCompleted;
                 GetDiscoverySearchConfigurationCompletedEventHandler previous;
                 do {
                     previous = current;
                     GetDiscoverySearchConfigurationCompletedEventHandler updated = ((GetDiscoverySearchConfigurationCompletedEventHandler)(System.Delegate.Remove(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cs, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getDiscoverySearchConfigurationCompleted, updated, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
@@ -205,24 +205,24 @@ namespace Mimerex.Hd.MailboxReader.EWS {
             // Lock-free add. Concurrent subscribers each retry until their own exchange succeeds,
             // so the stored list ends up holding every one of them.
             add {
-                GetHoldOnMailboxesCompletedEventHandler current = this.ct;
+                GetHoldOnMailboxesCompletedEventHandler current = this.getHoldOnMailboxesCompleted;
                 GetHoldOnMailboxesCompletedEventHandler previous;
                 do {
                     previous = current;
                     GetHoldOnMailboxesCompletedEventHandler combined = ((GetHoldOnMailboxesCompletedEventHandler)(System.Delegate.Combine(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.ct, combined, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getHoldOnMailboxesCompleted, combined, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
             // Lock-free remove. It behaves the same on null, unknown or duplicate handlers as the
             // other remove accessors here.
             remove {
-                GetHoldOnMailboxesCompletedEventHandler current = this.ct;
+                GetHoldOnMailboxesCompletedEventHandler current = this.getHoldOnMailboxesCompleted;
                 GetHoldOnMailboxesCompletedEventHandler previous;
                 do {
                     previous = current;
                     GetHoldOnMailboxesCompletedEventHandler updated = ((GetHoldOnMailboxesCompletedEventHandler)(System.Delegate.Remove(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.ct, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getHoldOnMailboxesCompleted, updated, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
@@ -233,24 +233,24 @@ namespace Mimerex.Hd.MailboxReader.EWS {
             // The snapshot keeps the stored delegate fixed for this attempt. Combining it with
             // value cannot change what other threads are reading.
             add {
-                SetHoldOnMailboxesCompletedEventHandler current = this.cu;
+                SetHoldOnMailboxesCompletedEventHandler current = this.setHoldOnMailboxesCompleted;
                 SetHoldOnMailboxesCompletedEventHandler previous;
                 do {
                     previous = current;
                     SetHoldOnMailboxesCompletedEventHandler combined = ((SetHoldOnMailboxesCompletedEventHandler)(System.Delegate.Combine(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cu, combined, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.setHoldOnMailboxesCompleted, combined, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
             // A remove that finds nothing to take out still performs the exchange with the
             // unchanged reference, which succeeds and ends the loop.
             remove {
-                SetHoldOnMailboxesCompletedEventHandler current = this.cu;
+                SetHoldOnMailboxesCompletedEventHandler current = this.setHoldOnMailboxesCompleted;
                 SetHoldOnMailboxesCompletedEventHandler previous;
                 do {
                     previous = current;
                     SetHoldOnMailboxesCompletedEventHandler updated = ((SetHoldOnMailboxesCompletedEventHandler)(System.Delegate.Remove(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cu, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.setHoldOnMailboxesCompleted, updated, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
@@ -261,24 +261,24 @@ namespace Mimerex.Hd.MailboxReader.EWS {
             // Same combine-and-exchange loop. Duplicates are kept, so each add means one more call
             // when the event is raised.
             add {
-                GetNonIndexableItemStatisticsCompletedEventHandler current = this.cv;
+                GetNonIndexableItemStatisticsCompletedEventHandler current = this.getNonIndexableItemStatisticsCompleted;
                 GetNonIndexableItemStatisticsCompletedEventHandler previous;
                 do {
                     previous = current;
                     GetNonIndexableItemStatisticsCompletedEventHandler combined = ((GetNonIndexableItemStatisticsCompletedEventHandler)(System.Delegate.Combine(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cv, combined, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getNonIndexableItemStatisticsCompleted, combined, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
             // Removing takes away one matching subscription at a time, starting from the most
             // recently added one.
             remove {
-                GetNonIndexableItemStatisticsCompletedEventHandler current = this.cv;
+                GetNonIndexableItemStatisticsCompletedEventHandler current = this.getNonIndexableItemStatisticsCompleted;
                 GetNonIndexableItemStatisticsCompletedEventHandler previous;
                 do {
                     previous = current;
                     GetNonIndexableItemStatisticsCompletedEventHandler updated = ((GetNonIndexableItemStatisticsCompletedEventHandler)(System.Delegate.Remove(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cv, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getNonIndexableItemStatisticsCompleted, updated, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
@@ -289,23 +289,23 @@ namespace Mimerex.Hd.MailboxReader.EWS {
             // Same pattern as GetInboxRulesCompleted. Adding null leaves the subscribers as they
             // were.
             add {
-                GetNonIndexableItemDetailsCompletedEventHandler current = this.cw;
+                GetNonIndexableItemDetailsCompletedEventHandler current = this.getNonIndexableItemDetailsCompleted;
                 GetNonIndexableItemDetailsCompletedEventHandler previous;
                 do {
                     previous = current;
                     GetNonIndexableItemDetailsCompletedEventHandler combined = ((GetNonIndexableItemDetailsCompletedEventHandler)(System.Delegate.Combine(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cw, combined, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getNonIndexableItemDetailsCompleted, combined, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
             // The result becomes null when no handlers remain.
             remove {
-                GetNonIndexableItemDetailsCompletedEventHandler current = this.cw;
+                GetNonIndexableItemDetailsCompletedEventHandler current = this.getNonIndexableItemDetailsCompleted;
                 GetNonIndexableItemDetailsCompletedEventHandler previous;
                 do {
                     previous = current;
                     GetNonIndexableItemDetailsCompletedEventHandler updated = ((GetNonIndexableItemDetailsCompletedEventHandler)(System.Delegate.Remove(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cw, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getNonIndexableItemDetailsCompleted, updated, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
@@ -316,24 +316,24 @@ namespace Mimerex.Hd.MailboxReader.EWS {
             // The exchange result decides whether to retry. Equal references mean this thread's
             // combined list was stored.
             add {
-                MarkAllItemsAsReadCompletedEventHandler current = this.cx;
+                MarkAllItemsAsReadCompletedEventHandler current = this.markAllItemsAsReadCompleted;
                 MarkAllItemsAsReadCompletedEventHandler previous;
                 do {
                     previous = current;
                     MarkAllItemsAsReadCompletedEventHandler combined = ((MarkAllItemsAsReadCompletedEventHandler)(System.Delegate.Combine(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cx, combined, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.markAllItemsAsReadCompleted, combined, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
             // A concurrent add that lands between the snapshot and the exchange forces a retry.
             // The removal is then applied to the list that includes the new handler.
             remove {
-                MarkAllItemsAsReadCompletedEventHandler current = this.cx;
+                MarkAllItemsAsReadCompletedEventHandler current = this.markAllItemsAsReadCompleted;
                 MarkAllItemsAsReadCompletedEventHandler previous;
                 do {
                     previous = current;
                     MarkAllItemsAsReadCompletedEventHandler updated = ((MarkAllItemsAsReadCompletedEventHandler)(System.Delegate.Remove(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cx, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.markAllItemsAsReadCompleted, updated, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
@@ -344,23 +344,23 @@ namespace Mimerex.Hd.MailboxReader.EWS {
             // Same lock-free add as the other events. Order of invocation follows order of
             // successful exchanges.
             add {
-                MarkAsJunkCompletedEventHandler current = this.cy;
+                MarkAsJunkCompletedEventHandler current = this.markAsJunkCompleted;
                 MarkAsJunkCompletedEventHandler previous;
                 do {
                     previous = current;
                     MarkAsJunkCompletedEventHandler combined = ((MarkAsJunkCompletedEventHandler)(System.Delegate.Combine(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cy, combined, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.markAsJunkCompleted, combined, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
             // Same lock-free remove. A handler that is not present is ignored.
             remove {
-                MarkAsJunkCompletedEventHandler current = this.cy;
+                MarkAsJunkCompletedEventHandler current = this.markAsJunkCompleted;
                 MarkAsJunkCompletedEventHandler previous;
                 do {
                     previous = current;
                     MarkAsJunkCompletedEventHandler updated = ((MarkAsJunkCompletedEventHandler)(System.Delegate.Remove(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cy, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.markAsJunkCompleted, updated, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
@@ -371,23 +371,23 @@ namespace Mimerex.Hd.MailboxReader.EWS {
             // Same pattern as the other events. Each successful exchange publishes a fresh,
             // immutable invocation list.
             add {
-                GetAppManifestsCompletedEventHandler current = this.cz;
+                GetAppManifestsCompletedEventHandler current = this.getAppManifestsCompleted;
                 GetAppManifestsCompletedEventHandler previous;
                 do {
                     previous = current;
                     GetAppManifestsCompletedEventHandler combined = ((GetAppManifestsCompletedEventHandler)(System.Delegate.Combine(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cz, combined, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getAppManifestsCompleted, combined, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
             // Removing one of two identical subscriptions leaves the other in place.
             remove {
-                GetAppManifestsCompletedEventHandler current = this.cz;
+                GetAppManifestsCompletedEventHandler current = this.getAppManifestsCompleted;
                 GetAppManifestsCompletedEventHandler previous;
                 do {
                     previous = current;
                     GetAppManifestsCompletedEventHandler updated = ((GetAppManifestsCompletedEventHandler)(System.Delegate.Remove(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.cz, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getAppManifestsCompleted, updated, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
@@ -398,23 +398,23 @@ namespace Mimerex.Hd.MailboxReader.EWS {
             // Same combine-and-exchange loop as GetInboxRulesCompleted. It retries only when this
             // event's stored delegate was changed concurrently.
             add {
-                AddNewImContactToGroupCompletedEventHandler current = this.da;
+                AddNewImContactToGroupCompletedEventHandler current = this.addNewImContactToGroupCompleted;
                 AddNewImContactToGroupCompletedEventHandler previous;
                 do {
                     previous = current;
                     AddNewImContactToGroupCompletedEventHandler combined = ((AddNewImContactToGroupCompletedEventHandler)(System.Delegate.Combine(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.da, combined, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.addNewImContactToGroupCompleted, combined, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
             // Null or unknown handlers leave the subscribers unchanged.
             remove {
-                AddNewImContactToGroupCompletedEventHandler current = this.da;
+                AddNewImContactToGroupCompletedEventHandler current = this.addNewImContactToGroupCompleted;
                 AddNewImContactToGroupCompletedEventHandler previous;
                 do {
                     previous = current;
                     AddNewImContactToGroupCompletedEventHandler updated = ((AddNewImContactToGroupCompletedEventHandler)(System.Delegate.Remove(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.da, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.addNewImContactToGroupCompleted, updated, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
@@ -424,23 +424,23 @@ namespace Mimerex.Hd.MailboxReader.EWS {
         public event AddNewTelUriContactToGroupCompletedEventHandler AddNewTelUriContactToGroupCompleted {
             // Same lock-free add. Subscribing the same handler twice makes it run twice.
             add {
-                AddNewTelUriContactToGroupCompletedEventHandler current = this.db;
+                AddNewTelUriContactToGroupCompletedEventHandler current = this.addNewTelUriContactToGroupCompleted;
                 AddNewTelUriContactToGroupCompletedEventHandler previous;
                 do {
                     previous = current;
                     AddNewTelUriContactToGroupCompletedEventHandler combined = ((AddNewTelUriContactToGroupCompletedEventHandler)(System.Delegate.Combine(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.db, combined, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.addNewTelUriContactToGroupCompleted, combined, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
             // Same lock-free remove, taking out the last matching subscription.
             remove {
-                AddNewTelUriContactToGroupCompletedEventHandler current = this.db;
+                AddNewTelUriContactToGroupCompletedEventHandler current = this.addNewTelUriContactToGroupCompleted;
                 AddNewTelUriContactToGroupCompletedEventHandler previous;
                 do {
                     previous = current;
                     AddNewTelUriContactToGroupCompletedEventHandler updated = ((AddNewTelUriContactToGroupCompletedEventHandler)(System.Delegate.Remove(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.db, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.addNewTelUriContactToGroupCompleted, updated, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
@@ -450,23 +450,23 @@ namespace Mimerex.Hd.MailboxReader.EWS {
         public event AddImContactToGroupCompletedEventHandler AddImContactToGroupCompleted {
             // Same pattern as the events above.
             add {
-                AddImContactToGroupCompletedEventHandler current = this.dc;
+                AddImContactToGroupCompletedEventHandler current = this.addImContactToGroupCompleted;
                 AddImContactToGroupCompletedEventHandler previous;
                 do {
                     previous = current;
                     AddImContactToGroupCompletedEventHandler combined = ((AddImContactToGroupCompletedEventHandler)(System.Delegate.Combine(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.dc, combined, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.addImContactToGroupCompleted, combined, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
             // Removing the final handler stores null.
             remove {
-                AddImContactToGroupCompletedEventHandler current = this.dc;
+                AddImContactToGroupCompletedEventHandler current = this.addImContactToGroupCompleted;
                 AddImContactToGroupCompletedEventHandler previous;
                 do {
                     previous = current;
                     AddImContactToGroupCompletedEventHandler updated = ((AddImContactToGroupCompletedEventHandler)(System.Delegate.Remove(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.dc, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.addImContactToGroupCompleted, updated, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
@@ -476,23 +476,23 @@ namespace Mimerex.Hd.MailboxReader.EWS {
         public event RemoveImContactFromGroupCompletedEventHandler RemoveImContactFromGroupCompleted {
             // Same lock-free add as the other events.
             add {
-                RemoveImContactFromGroupCompletedEventHandler current = this.dd;
+                RemoveImContactFromGroupCompletedEventHandler current = this.removeImContactFromGroupCompleted;
                 RemoveImContactFromGroupCompletedEventHandler previous;
                 do {
                     previous = current;
                     RemoveImContactFromGroupCompletedEventHandler combined = ((RemoveImContactFromGroupCompletedEventHandler)(System.Delegate.Combine(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.dd, combined, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.removeImContactFromGroupCompleted, combined, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
             // Same lock-free remove as the other events.
             remove {
-                RemoveImContactFromGroupCompletedEventHandler current = this.dd;
+                RemoveImContactFromGroupCompletedEventHandler current = this.removeImContactFromGroupCompleted;
                 RemoveImContactFromGroupCompletedEventHandler previous;
                 do {
                     previous = current;
                     RemoveImContactFromGroupCompletedEventHandler updated = ((RemoveImContactFromGroupCompletedEventHandler)(System.Delegate.Remove(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.dd, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.removeImContactFromGroupCompleted, updated, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
@@ -502,23 +502,23 @@ namespace Mimerex.Hd.MailboxReader.EWS {
         public event AddImGroupCompletedEventHandler AddImGroupCompleted {
             // Same combine-and-exchange loop as the other events.
             add {
-                AddImGroupCompletedEventHandler current = this.de;
+                AddImGroupCompletedEventHandler current = this.addImGroupCompleted;
                 AddImGroupCompletedEventHandler previous;
                 do {
                     previous = current;
                     AddImGroupCompletedEventHandler combined = ((AddImGroupCompletedEventHandler)(System.Delegate.Combine(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.de, combined, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.addImGroupCompleted, combined, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
             // Same remove loop. It works on duplicates one at a time.
             remove {
-                AddImGroupCompletedEventHandler current = this.de;
+                AddImGroupCompletedEventHandler current = this.addImGroupCompleted;
                 AddImGroupCompletedEventHandler previous;
                 do {
                     previous = current;
                     AddImGroupCompletedEventHandler updated = ((AddImGroupCompletedEventHandler)(System.Delegate.Remove(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.de, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.addImGroupCompleted, updated, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
@@ -528,23 +528,23 @@ namespace Mimerex.Hd.MailboxReader.EWS {
         public event AddDistributionGroupToImListCompletedEventHandler AddDistributionGroupToImListCompleted {
             // Same lock-free add, in subscription order.
             add {
-                AddDistributionGroupToImListCompletedEventHandler current = this.df;
+                AddDistributionGroupToImListCompletedEventHandler current = this.addDistributionGroupToImListCompleted;
                 AddDistributionGroupToImListCompletedEventHandler previous;
                 do {
                     previous = current;
                     AddDistributionGroupToImListCompletedEventHandler combined = ((AddDistributionGroupToImListCompletedEventHandler)(System.Delegate.Combine(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.df, combined, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.addDistributionGroupToImListCompleted, combined, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
             // Same lock-free remove. Handlers that are not present are ignored.
             remove {
-                AddDistributionGroupToImListCompletedEventHandler current = this.df;
+                AddDistributionGroupToImListCompletedEventHandler current = this.addDistributionGroupToImListCompleted;
                 AddDistributionGroupToImListCompletedEventHandler previous;
                 do {
                     previous = current;
                     AddDistributionGroupToImListCompletedEventHandler updated = ((AddDistributionGroupToImListCompletedEventHandler)(System.Delegate.Remove(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.df, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.addDistributionGroupToImListCompleted, updated, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
@@ -554,23 +554,23 @@ namespace Mimerex.Hd.MailboxReader.EWS {
         public event GetImItemListCompletedEventHandler GetImItemListCompleted {
             // Same pattern as GetInboxRulesCompleted.
             add {
-                GetImItemListCompletedEventHandler current = this.dg;
+                GetImItemListCompletedEventHandler current = this.getImItemListCompleted;
                 GetImItemListCompletedEventHandler previous;
                 do {
                     previous = current;
                     GetImItemListCompletedEventHandler combined = ((GetImItemListCompletedEventHandler)(System.Delegate.Combine(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.dg, combined, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getImItemListCompleted, combined, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
             // Same remove loop, and the result is null once no handlers remain.
             remove {
-                GetImItemListCompletedEventHandler current = this.dg;
+                GetImItemListCompletedEventHandler current = this.getImItemListCompleted;
                 GetImItemListCompletedEventHandler previous;
                 do {
                     previous = current;
                     GetImItemListCompletedEventHandler updated = ((GetImItemListCompletedEventHandler)(System.Delegate.Remove(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.dg, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getImItemListCompleted, updated, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
@@ -580,23 +580,23 @@ namespace Mimerex.Hd.MailboxReader.EWS {
         public event GetImItemsCompletedEventHandler GetImItemsCompleted {
             // Same lock-free add as the other events.
             add {
-                GetImItemsCompletedEventHandler current = this.dh;
+                GetImItemsCompletedEventHandler current = this.getImItemsCompleted;
                 GetImItemsCompletedEventHandler previous;
                 do {
                     previous = current;
                     GetImItemsCompletedEventHandler combined = ((GetImItemsCompletedEventHandler)(System.Delegate.Combine(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.dh, combined, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getImItemsCompleted, combined, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
             // Same lock-free remove as the other events.
             remove {
-                GetImItemsCompletedEventHandler current = this.dh;
+                GetImItemsCompletedEventHandler current = this.getImItemsCompleted;
                 GetImItemsCompletedEventHandler previous;
                 do {
                     previous = current;
                     GetImItemsCompletedEventHandler updated = ((GetImItemsCompletedEventHandler)(System.Delegate.Remove(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.dh, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.getImItemsCompleted, updated, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
@@ -606,23 +606,23 @@ namespace Mimerex.Hd.MailboxReader.EWS {
         public event RemoveContactFromImListCompletedEventHandler RemoveContactFromImListCompleted {
             // Same combine-and-exchange loop as the other events.
             add {
-                RemoveContactFromImListCompletedEventHandler current = this.di;
+                RemoveContactFromImListCompletedEventHandler current = this.removeContactFromImListCompleted;
                 RemoveContactFromImListCompletedEventHandler previous;
                 do {
                     previous = current;
                     RemoveContactFromImListCompletedEventHandler combined = ((RemoveContactFromImListCompletedEventHandler)(System.Delegate.Combine(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.di, combined, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.removeContactFromImListCompleted, combined, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
             // Same remove loop as the other events.
             remove {
-                RemoveContactFromImListCompletedEventHandler current = this.di;
+                RemoveContactFromImListCompletedEventHandler current = this.removeContactFromImListCompleted;
                 RemoveContactFromImListCompletedEventHandler previous;
                 do {
                     previous = current;
                     RemoveContactFromImListCompletedEventHandler updated = ((RemoveContactFromImListCompletedEventHandler)(System.Delegate.Remove(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.di, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.removeContactFromImListCompleted, updated, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
@@ -632,23 +632,23 @@ namespace Mimerex.Hd.MailboxReader.EWS {
         public event RemoveDistributionGroupFromImListCompletedEventHandler RemoveDistributionGroupFromImListCompleted {
             // Same lock-free add as the other events.
             add {
-                RemoveDistributionGroupFromImListCompletedEventHandler current = this.dj;
+                RemoveDistributionGroupFromImListCompletedEventHandler current = this.removeDistributionGroupFromImListCompleted;
                 RemoveDistributionGroupFromImListCompletedEventHandler previous;
                 do {
                     previous = current;
                     RemoveDistributionGroupFromImListCompletedEventHandler combined = ((RemoveDistributionGroupFromImListCompletedEventHandler)(System.Delegate.Combine(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.dj, combined, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.removeDistributionGroupFromImListCompleted, combined, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
             // Same lock-free remove as the other events.
             remove {
-                RemoveDistributionGroupFromImListCompletedEventHandler current = this.dj;
+                RemoveDistributionGroupFromImListCompletedEventHandler current = this.removeDistributionGroupFromImListCompleted;
                 RemoveDistributionGroupFromImListCompletedEventHandler previous;
                 do {
                     previous = current;
                     RemoveDistributionGroupFromImListCompletedEventHandler updated = ((RemoveDistributionGroupFromImListCompletedEventHandler)(System.Delegate.Remove(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.dj, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.removeDistributionGroupFromImListCompleted, updated, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
@@ -658,23 +658,23 @@ namespace Mimerex.Hd.MailboxReader.EWS {
         public event RemoveImGroupCompletedEventHandler RemoveImGroupCompleted {
             // Same pattern as the events above.
             add {
-                RemoveImGroupCompletedEventHandler current = this.dk;
+                RemoveImGroupCompletedEventHandler current = this.removeImGroupCompleted;
                 RemoveImGroupCompletedEventHandler previous;
                 do {
                     previous = current;
                     RemoveImGroupCompletedEventHandler combined = ((RemoveImGroupCompletedEventHandler)(System.Delegate.Combine(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.dk, combined, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.removeImGroupCompleted, combined, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
             // Same remove loop as the events above.
             remove {
-                RemoveImGroupCompletedEventHandler current = this.dk;
+                RemoveImGroupCompletedEventHandler current = this.removeImGroupCompleted;
                 RemoveImGroupCompletedEventHandler previous;
                 do {
                     previous = current;
                     RemoveImGroupCompletedEventHandler updated = ((RemoveImGroupCompletedEventHandler)(System.Delegate.Remove(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.dk, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.removeImGroupCompleted, updated, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
@@ -684,23 +684,23 @@ namespace Mimerex.Hd.MailboxReader.EWS {
         public event SetImGroupCompletedEventHandler SetImGroupCompleted {
             // Same lock-free add as the other events.
             add {
-                SetImGroupCompletedEventHandler current = this.dl;
+                SetImGroupCompletedEventHandler current = this.setImGroupCompleted;
                 SetImGroupCompletedEventHandler previous;
                 do {
                     previous = current;
                     SetImGroupCompletedEventHandler combined = ((SetImGroupCompletedEventHandler)(System.Delegate.Combine(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.dl, combined, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.setImGroupCompleted, combined, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
             // Same lock-free remove as the other events.
             remove {
-                SetImGroupCompletedEventHandler current = this.dl;
+                SetImGroupCompletedEventHandler current = this.setImGroupCompleted;
                 SetImGroupCompletedEventHandler previous;
                 do {
                     previous = current;
                     SetImGroupCompletedEventHandler updated = ((SetImGroupCompletedEventHandler)(System.Delegate.Remove(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.dl, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.setImGroupCompleted, updated, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
@@ -711,24 +711,24 @@ namespace Mimerex.Hd.MailboxReader.EWS {
             // Same pattern as the other events. The doubled word in the event name is kept as it
             // stands, because subscribers refer to the event by this exact name.
             add {
-                SetImListMigrationCompletedCompletedEventHandler current = this.dm;
+                SetImListMigrationCompletedCompletedEventHandler current = this.setImListMigrationCompletedCompleted;
                 SetImListMigrationCompletedCompletedEventHandler previous;
                 do {
                     previous = current;
                     SetImListMigrationCompletedCompletedEventHandler combined = ((SetImListMigrationCompletedCompletedEventHandler)(System.Delegate.Combine(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.dm, combined, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.setImListMigrationCompletedCompleted, combined, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
             // Same lock-free remove as the other events. Null, unknown and duplicate handlers are
             // handled as described for GetInboxRulesCompleted.
             remove {
-                SetImListMigrationCompletedCompletedEventHandler current = this.dm;
+                SetImListMigrationCompletedCompletedEventHandler current = this.setImListMigrationCompletedCompleted;
                 SetImListMigrationCompletedCompletedEventHandler previous;
                 do {
                     previous = current;
                     SetImListMigrationCompletedCompletedEventHandler updated = ((SetImListMigrationCompletedCompletedEventHandler)(System.Delegate.Remove(previous, value)));
-                    current = System.Threading.Interlocked.CompareExchange(ref this.dm, updated, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.setImListMigrationCompletedCompleted, updated, previous);
                 }
                 while ((object.ReferenceEquals(current, previous) == false));
             }
