@@ -46,19 +46,19 @@ namespace Mimerex.Hd.MailboxReader
                             // A pending request date means an optimization was asked for or an
                             // earlier run was interrupted. It runs on the next pass regardless of
                             // time.
-                            bool requestIsInQue = DbProperty.DbOptimization_LastRequestCreated != null;
+                            bool requestIsInQueue = DbProperty.DbOptimization_LastRequestCreated != null;
                             // The weekday and hour use local time, while the last-finished date is
                             // compared with UTC. The 5-day gap keeps the 03:00 hour, checked
                             // several times, from repeating the run after it finishes.
                             bool isTimeToSchedule = DateTime.Now.DayOfWeek == DayOfWeek.Sunday && DateTime.Now.Hour == 3 && (DbProperty.DbOptimization_LastRequestFinished ?? DateTime.MinValue).AddDays(5) < DateTime.UtcNow;
 
-                            if (isTimeToSchedule || requestIsInQue)
+                            if (isTimeToSchedule || requestIsInQueue)
                             {
                                 AddLine("Database Optimization started.", EventLogEntryType.Information);
 
                                 // The created date is written first, so a crash mid-run leaves the
                                 // request pending and it is retried on the next pass.
-                                if (!requestIsInQue) DbProperty.DbOptimization_LastRequestCreated = DateTime.UtcNow;
+                                if (!requestIsInQueue) DbProperty.DbOptimization_LastRequestCreated = DateTime.UtcNow;
                                 DbMaintenance.UpdateStatistics();
                                 DbMaintenance.RebuildIndexes();
                                 DbMaintenance.DeleteTemporaryData();

@@ -211,7 +211,7 @@ namespace Mimerex.Hd.MailboxReader
 						{
 							if (!smtpClient.UseDefaultCredentials)
 							{
-								smtpCredentials = GetSmptCredentials();
+								smtpCredentials = GetSmtpCredentials();
 							}
 
 							using (
@@ -277,7 +277,7 @@ namespace Mimerex.Hd.MailboxReader
 
 		int SendInterval;
 
-		SmtpCredentials GetSmptCredentials()
+		SmtpCredentials GetSmtpCredentials()
 		{
 			var smtpCredentials = new SmtpCredentials();
 			try

@@ -26,7 +26,7 @@ namespace Mimerex.Hd.MailboxReader
         /// MinValue marks that no run has happened yet, which makes the first run a full
         /// recalculation.
         /// </summary>
-        DateTime _lastPecompute = DateTime.MinValue;
+        DateTime _lastPrecompute = DateTime.MinValue;
 
         public NextActionPrecomputeBackgroundWorker()
         {
@@ -76,11 +76,11 @@ namespace Mimerex.Hd.MailboxReader
                     AddLine("Next action precompute error.", ex, EventLogEntryType.Error);
                 }
                 // Stamped even after a failure, so a failed run waits a full hour before retrying.
-                _lastPecompute = DateTime.Now;
+                _lastPrecompute = DateTime.Now;
 
                 // Example: a run finishing at 10:15 sleeps until after 11:15, so runs drift later
                 // by their own duration.
-                while (!CancellationPending && DateTime.Now.AddHours(-1) < _lastPecompute)
+                while (!CancellationPending && DateTime.Now.AddHours(-1) < _lastPrecompute)
                     Thread.Sleep(1000);
 
             } while (!CancellationPending);
@@ -93,10 +93,10 @@ namespace Mimerex.Hd.MailboxReader
                 using (SqlCommand cmd = new SqlCommand("spUpdateTicketHoursToCurrentTarget", cs.LegacyConnection, cs.LegacyTransaction))
                 {
                     cmd.CommandType = CommandType.StoredProcedure;
-                    // _lastPecompute still holds the previous run's finish time here. The full
+                    // _lastPrecompute still holds the previous run's finish time here. The full
                     // recalculation therefore happens on the first run and on the run after one
                     // that finished between 01:00 and 01:59.
-                    if (_lastPecompute == DateTime.MinValue || (_lastPecompute.Hour >= 1 && _lastPecompute.Hour < 2))
+                    if (_lastPrecompute == DateTime.MinValue || (_lastPrecompute.Hour >= 1 && _lastPrecompute.Hour < 2))
                     {
                         cmd.Parameters.Add(new SqlParameter("@forceAll", SqlDbType.Bit)).Value = true;
                     }
