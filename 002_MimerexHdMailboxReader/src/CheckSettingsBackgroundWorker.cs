@@ -450,9 +450,7 @@ where p.dPersonRemoved is null
                 ex = ex.InnerException;
             }
 
-            string Message = sb.ToString();
-
-            AddLine(Message, Type);
+            AddLine(sb.ToString(), Type);
         }
 
         private void AddLine(Exception ex, EventLogEntryType Type)

@@ -185,9 +185,7 @@ namespace Mimerex.Hd.MailboxReader
                 ex = ex.InnerException;
             }
 
-            string Message = sb.ToString();
-
-            AddLine(Message, Type);
+            AddLine(sb.ToString(), Type);
         }
 
         private void AddLine(string Message, EventLogEntryType Type)

@@ -131,8 +131,7 @@ namespace Mimerex.Hd.MailboxReader
 				ex = ex.InnerException;
 			}
 
-			string exceptionString = stringBuilder.ToString();
-			AddLine(exceptionString, Type);
+			AddLine(stringBuilder.ToString(), Type);
 		}
 
 		void AddLine(Exception ex, EventLogEntryType Type)

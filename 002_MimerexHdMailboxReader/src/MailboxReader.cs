@@ -155,9 +155,7 @@ namespace Mimerex.Hd.MailboxReader
                 ex = ex.InnerException;
             }
 
-            string sErrorText = stringBuilder.ToString();
-
-            AddLine(sErrorText, Type);
+            AddLine(stringBuilder.ToString(), Type);
         }
 
         private void AddLine(Exception ex, EventLogEntryType Type)

@@ -281,8 +281,7 @@ namespace Mimerex.Hd.MailboxReader
                 }
             }
 
-            string str = sb.ToString();
-            AddLine(str, Type);
+            AddLine(sb.ToString(), Type);
         }
 
         private void AddLine(string Message, EventLogEntryType Type)

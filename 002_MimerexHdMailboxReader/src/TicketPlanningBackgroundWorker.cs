@@ -631,9 +631,7 @@ TicketCreatedCount = TicketCreatedCount + 1 where id = @id";
         /// </summary>
         private void AddLine(string ErrorText, Exception ex, EventLogEntryType Type)
         {
-            StringBuilder stringBuilder;
-
-            stringBuilder = new StringBuilder();
+            StringBuilder stringBuilder = new StringBuilder();
             while (ex != null)
             {
                 if (ErrorText != null)
@@ -682,8 +680,7 @@ TicketCreatedCount = TicketCreatedCount + 1 where id = @id";
                 ex = ex.InnerException;
             }
 
-            string szMsg = stringBuilder.ToString();
-            AddLine(szMsg, Type);
+            AddLine(stringBuilder.ToString(), Type);
         }
 
         private void AddLine(Exception ex, EventLogEntryType Type)

@@ -105,8 +105,7 @@ namespace Mimerex.Hd.MailboxReader
                 }
             }
 
-            string str = sb.ToString();
-            AddLine(str, Type);
+            AddLine(sb.ToString(), Type);
         }
 
 
