@@ -136,17 +136,17 @@ namespace Mimerex.Hd.MailboxReader
             if (o == null)
                 return;
 
-            System.Collections.IEnumerable ia = o as System.Collections.IEnumerable;
-            if (ia != null && o.GetType() != typeof(string))
+            System.Collections.IEnumerable enumerable = o as System.Collections.IEnumerable;
+            if (enumerable != null && o.GetType() != typeof(string))
             {
-                int num = 0;
+                int count = 0;
                 stringBuilder.Append("{");
-                foreach (object o1 in ia)
+                foreach (object inner in enumerable)
                 {
-                    if (num > 0)
+                    if (count > 0)
                         stringBuilder.Append(", ");
-                    this.ExpandObject(stringBuilder, o1);
-                    ++num;
+                    this.ExpandObject(stringBuilder, inner);
+                    ++count;
                 }
                 stringBuilder.Append("}");
             }
