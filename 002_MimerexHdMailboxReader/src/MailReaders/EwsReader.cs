@@ -101,7 +101,7 @@ namespace Mimerex.Hd.MailboxReader.MailReaders
                     catch (MissingSenderException)
                     {
                         TraceLogger.AddLine(String.Format("Skipping e-mail {0} because it doesn’t have a sender address.", emailObj.Subject), EventLogEntryType.Warning);
-                        UpdateProcessedMail((EwsItemId)emailInfo.Id.ToString());
+                        UpdateProcessedMail(emailInfo.Id);
                         continue;
                     }
 
@@ -160,7 +160,7 @@ namespace Mimerex.Hd.MailboxReader.MailReaders
                 list = Client!.SearchItems(EwsFolderId.Inbox, EwsItemFields.Metadata, searchParameter);
             }
 
-            TraceLogger.AddLine(String.Format(String.Format("Found {0} new messages in mailbox \"{1}\".", list.Count, SectionInfo.sHdSectionMailboxLogin)));
+            TraceLogger.AddLine(String.Format("Found {0} new messages in mailbox \"{1}\".", list.Count, SectionInfo.sHdSectionMailboxLogin));
 
             return list;
         }

@@ -66,10 +66,6 @@ namespace Rebex.Net
         }
 
         public string Value { get; }
-
-        public override string ToString() => Value;
-
-        public static explicit operator EwsItemId(string value) => new EwsItemId(value);
     }
 
     /// <summary>
