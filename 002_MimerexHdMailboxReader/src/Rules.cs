@@ -102,10 +102,6 @@ namespace Mimerex.Hd.MailboxReader
     [ConfigurationCollection(typeof(RuleSection), CollectionType = ConfigurationElementCollectionType.AddRemoveClearMap)]
     public class RulesSection : ConfigurationElementCollection
     {
-        static RulesSection()
-        {
-        }
-
         /// <summary>
         /// Allows access to a rule by integer index.
         /// </summary>
