@@ -370,9 +370,9 @@ namespace Mimerex.Hd.MailboxReader
 									MailAddress[] hiddenRecipients = // recipient received batched email (ServiceDesk dispatcher feature)
 										(
 											from p in recipients
-											join toCCMail in toCC on p.Address.ToLower() equals toCCMail.Address.ToLower() into ps
-											from P in ps.DefaultIfEmpty()
-											where P == null
+											join toCCMail in toCC on p.Address.ToLower() equals toCCMail.Address.ToLower() into matches
+											from match in matches.DefaultIfEmpty()
+											where match == null
 											select p
 										).ToArray();
 									message.Bcc.AddRange(hiddenRecipients);
